@@ -1,0 +1,28 @@
+using DevExpress.XtraEditors;
+using HSUCF.Controls.ConvertExpert;
+using O.BizControl.GridControls;
+using O.BizControlOP;
+using System;
+using System.Collections.Generic;
+
+namespace O.Menu.Manage.StockPortfolios
+{
+    /// <summary>
+    /// Capital-cost detail logic; results arrive through ICapitalCostDetailPanel callbacks.
+    /// </summary>
+    public interface ICapitalCostDetailPresenter
+    {
+        void QueryInfo(SeniorQueryEntity entity);
+        /// <summary>
+        /// Looks up financing records for one detail entity.
+        /// </summary>
+        void QueryExtInfo(CapitalCostDetailEntity entity);
+    }
+
+    public interface ICapitalCostDetailPanel
+    {
+        void FailHandle(Exception ex);
+        void QueryComplete(List<CapitalCostDetailEntity> entities);
+        void QueryExtComplete(List<ExtFinancingEntity> entities);
+    }
+}
