@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using DevExpress.XtraGrid.Views;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Export;
 using System.ComponentModel;
 using O.Common.Public;
 using O.BizControl.BaseControl;

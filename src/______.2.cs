@@ -1,7 +1,4 @@
-using DevExpress.XtraEditors;
-using HSUCF.Controls.ConvertExpert;
 using O.BizControl.GridControls;
-using O.BizControlOP;
 using System;
 using System.Collections.Generic;
 

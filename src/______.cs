@@ -1,13 +1,8 @@
 using DevExpress.Utils;
-using DevExpress.XtraEditors;
-using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using HSUCF.CommonUICtrl.Extension;
-using HSUCF.Controls.ConvertExpert;
 using O.BizControl.BaseControl;
 using O.BizControl.GridControls;
-using O.BizControlOP;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
