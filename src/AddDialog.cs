@@ -50,13 +50,13 @@ namespace O.Menu.Manage.StockPortfolios
         {
             this.Text = _Entity == null ? "添加组合" : "编辑组合";
             cmbteamName.Clear();
-            cmbteamName.KeyName = "Id";
-            cmbteamName.VisibleColumnNames = "name";
+            cmbteamName.KeyName = "TeamId";
+            cmbteamName.VisibleColumnNames = "teamName";
             cmbteamName.DataSource = this.TeamEntity;
 
             cmbPortfoliosType.Clear();
-            cmbPortfoliosType.KeyName = "Code";
-            cmbPortfoliosType.VisibleColumnNames = "Name";
+            cmbPortfoliosType.KeyName = "PortfoliosTypeId";
+            cmbPortfoliosType.VisibleColumnNames = "PortfoliosTypeName";
             cmbPortfoliosType.DataSource = PortfoliosTypeEntity.PortfoliosTypeList;
 
             // The picker's Today is reset to the current time at load, replacing the fixed value
@@ -206,8 +206,7 @@ namespace O.Menu.Manage.StockPortfolios
             _Entity.ReportCode = this.txtStockCode.StockCode;
             _Entity.MarketNo = this.txtStockCode.MarketNo;
             _Entity.MainBusiness = this.txtMainBusiness.Value;
-            // The type combo's items are the one-character strings "0" and "1", so Convert.ToChar
-            // yields '0' or '1'. A code longer than one character would make this throw.
+            // The type combo is keyed on PortfoliosTypeId, so Convert.ToChar yields '1' or '2'.
             _Entity.InvestContractType = Convert.ToChar(this.cmbPortfoliosType.Value);
             _Entity.OpenDay = this.dtpOpenDay.DateIntegerValue;
             // The open day is read from the picker first and then cleared to 0 for the first
@@ -227,7 +226,7 @@ namespace O.Menu.Manage.StockPortfolios
             _Entity.CostRate = Convert.ToDouble(this.txtCostRate.Value);
             _Entity.InitialMoney = Convert.ToDouble(this.txtInitialMoney.Value);
             _Entity.InterestDays = Convert.ToDouble(this.txtAnnualDays.Value);
-            // The team combo is keyed on "Id", so its value has to parse as an integer here.
+            // The team combo is keyed on "TeamId", so its value parses as the team's id here.
             _Entity.TeamId = Convert.ToInt32(this.cmbteamName.Value);
             // Setting DialogResult closes the modal dialog. The caller then reads the filled
             // record from Entity.
