@@ -29,7 +29,7 @@ namespace DevExpress.XtraGrid
 
     public class GridControl : UserControl, ISupportInitialize
     {
-        public const int InvalidRowHandle = int.MinValue;
+        private const int InvalidRowHandle = int.MinValue;
 
         private readonly DataGridView _table = new DataGridView();
         private object _dataSource;
@@ -135,16 +135,14 @@ namespace DevExpress.XtraGrid
 
         private void MoveFocus(int handle)
         {
-            IList rows = Rows;
-            object row = handle >= 0 && handle < rows.Count ? rows[handle] : null;
+            object row = GetRow(handle);
             if (handle == _focusedHandle && row == _focusedRow)
             {
                 return;
             }
-            int prev = _focusedHandle;
             _focusedHandle = handle;
             _focusedRow = row;
-            (MainView as GridView)?.OnFocusedRowChanged(new FocusedRowChangedEventArgs(prev, handle));
+            (MainView as GridView)?.OnFocusedRowChanged(new FocusedRowChangedEventArgs());
         }
 
         internal object GetRow(int handle)
@@ -198,14 +196,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class FocusedRowChangedEventArgs : EventArgs
     {
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
-        {
-            PrevFocusedRowHandle = prevFocusedRowHandle;
-            FocusedRowHandle = focusedRowHandle;
-        }
-
-        public int PrevFocusedRowHandle { get; }
-        public int FocusedRowHandle { get; }
     }
 
     public class BaseView : Component, ISupportInitialize
