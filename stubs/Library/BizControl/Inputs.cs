@@ -256,7 +256,7 @@ namespace O.BizControl.BaseControl
 
     public class OLabelNumericUpDown : OLabelEdit
     {
-        private readonly NumericUpDown _number = new NumericUpDown { Maximum = 999999999999m, TextAlign = HorizontalAlignment.Right };
+        private readonly NumericUpDown _number = new NumericUpDown { Maximum = 999999999999m };
         private readonly Label _unit = new Label { Dock = DockStyle.Right, Width = 24, TextAlign = ContentAlignment.MiddleLeft };
 
         public OLabelNumericUpDown()
