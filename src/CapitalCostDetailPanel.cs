@@ -63,16 +63,21 @@ namespace O.Menu.Manage.StockPortfolios {
         }
 
         private void btnExport_Click(object sender, EventArgs e) {
-            SaveFileDialog saveFileDialog = new SaveFileDialog();
-            saveFileDialog.Filter = "Excel电子表格(*.xlsx)|*.xlsx";
-            saveFileDialog.RestoreDirectory = true;
-            // Hyphens stand in for colons in the time because colons are not allowed in file
-            // names, e.g. "2024-05-01 14-30".
-            saveFileDialog.FileName = "资金成本导出" + DateTime.Now.ToString("yyyy-MM-dd HH-mm");
-            if (saveFileDialog.ShowDialog() == DialogResult.OK) {
-                string fileName = saveFileDialog.FileName;
-                // Exports what the main grid shows, not the detail grid.
-                gv.ExportToXlsx(fileName);
+            try {
+                using (SaveFileDialog saveFileDialog = new SaveFileDialog()) {
+                    saveFileDialog.Filter = "Excel电子表格(*.xlsx)|*.xlsx";
+                    saveFileDialog.RestoreDirectory = true;
+                    // Hyphens stand in for colons in the time because colons are not allowed in file
+                    // names, e.g. "2024-05-01 14-30".
+                    saveFileDialog.FileName = "资金成本导出" + DateTime.Now.ToString("yyyy-MM-dd HH-mm");
+                    if (saveFileDialog.ShowDialog() == DialogResult.OK) {
+                        string fileName = saveFileDialog.FileName;
+                        // Exports what the main grid shows, not the detail grid.
+                        gv.ExportToXlsx(fileName);
+                    }
+                }
+            } catch (Exception ex) {
+                FailHandle(ex);
             }
         }
 

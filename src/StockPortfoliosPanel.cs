@@ -76,16 +76,25 @@ namespace O.Menu.Manage.StockPortfolios
 
         private void btnExport_Click(object sender, EventArgs e)
         {
-            SaveFileDialog file = new SaveFileDialog();
-            file.Filter = "Excel文件(*.xlsx)|*.xlsx";
-            file.RestoreDirectory = true;
-            // The default file name ends in today's date, for example a suffix of 20240105 on that
-            // day.
-            file.FileName = "示例公司" + DateTime.Now.ToString("yyyyMMdd");
-            if (file.ShowDialog() == DialogResult.OK)
+            try
             {
-                string path = file.FileName;
-                gv.ExportToXlsx(path);
+                using (SaveFileDialog file = new SaveFileDialog())
+                {
+                    file.Filter = "Excel文件(*.xlsx)|*.xlsx";
+                    file.RestoreDirectory = true;
+                    // The default file name ends in today's date, for example a suffix of 20240105 on that
+                    // day.
+                    file.FileName = "示例公司" + DateTime.Now.ToString("yyyyMMdd");
+                    if (file.ShowDialog() == DialogResult.OK)
+                    {
+                        string path = file.FileName;
+                        gv.ExportToXlsx(path);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                FailHandle(ex);
             }
          
         }
