@@ -199,6 +199,7 @@ namespace O.Menu.Manage.StockPortfolios.Tests
 
             Assert.That(sheet[0], Is.EqualTo(Ui.Headers(panel, "gv")));
             Assert.That(sheet.Skip(1), Is.EqualTo(Ui.Rows(panel, "gv")));
+            Assert.That(Ui.ExportToAnOpenFile(panel), Does.StartWith("Sharing violation"));
         }
 
         [Test]
@@ -271,6 +272,7 @@ namespace O.Menu.Manage.StockPortfolios.Tests
 
             Assert.That(sheet[0], Is.EqualTo(Ui.Headers(panel, "gv")));
             Assert.That(sheet.Skip(1), Is.EqualTo(Ui.Rows(panel, "gv")));
+            Assert.That(Ui.ExportToAnOpenFile(panel), Does.StartWith("Sharing violation"));
         }
     }
 }

@@ -112,11 +112,7 @@ namespace O.Menu.Manage.StockPortfolios.Tests
         public static List<string[]> Export(object panel)
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xlsx");
-            using (new Answers().Step(f => f.GetType().Name == "DialogForm", f =>
-            {
-                f.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                ((Button)f.AcceptButton).PerformClick();
-            }))
+            using (new Answers().SaveAs(path))
             {
                 Click(panel, "btnExport");
             }
@@ -124,6 +120,24 @@ namespace O.Menu.Manage.StockPortfolios.Tests
                 .Select(r => r.Values.Select(v => Convert.ToString(v)).ToArray()).ToList();
             File.Delete(path);
             return sheet;
+        }
+
+        /// <summary>
+        /// Exports over a file that is held open elsewhere, confirms the overwrite, and returns
+        /// the message box that the panel shows.
+        /// </summary>
+        public static string ExportToAnOpenFile(object panel)
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xlsx");
+            Answers answers = new Answers().SaveAs(path)
+                .Step(f => f.GetType().Name == "MessageBoxForm", f => ((Button)f.AcceptButton).PerformClick()).Box("btnOK");
+            using (File.Open(path, FileMode.Create, FileAccess.ReadWrite, FileShare.None))
+            using (answers)
+            {
+                Click(panel, "btnExport");
+            }
+            File.Delete(path);
+            return answers.Messages[0];
         }
 
         public static void WaitFor(Func<bool> condition, string what)
@@ -182,6 +196,18 @@ namespace O.Menu.Manage.StockPortfolios.Tests
         {
             _steps.Enqueue(new KeyValuePair<Func<Form, bool>, Action<Form>>(match, act));
             return this;
+        }
+
+        /// <summary>
+        /// The save dialog, answered with the given file.
+        /// </summary>
+        public Answers SaveAs(string path)
+        {
+            return Step(f => f.GetType().Name == "DialogForm", f =>
+            {
+                f.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                ((Button)f.AcceptButton).PerformClick();
+            });
         }
 
         /// <summary>
