@@ -50,7 +50,7 @@ namespace O.Menu.Manage.StockPortfolios {
         /// <summary>
         /// Load事件
         /// </summary>
-        private void StockPortfoliosPanel_Load(object sender, EventArgs e) {
+        private void CapitalCostDetailPanel_Load(object sender, EventArgs e) {
             // The presenter is created here rather than in the constructor, so nothing queries
             // while the designer builds the control.
             _pre = new CapitalCostDetailPresenter(this);
@@ -59,7 +59,7 @@ namespace O.Menu.Manage.StockPortfolios {
             // change the lists and call RefreshDataSource instead of rebinding.
             gv.DataSource = _list;
             gc.DataSource = _extlist;
-            BingToGrd();
+            BindToGrid();
         }
 
         private void btnExport_Click(object sender, EventArgs e) {
@@ -88,7 +88,7 @@ namespace O.Menu.Manage.StockPortfolios {
                         // The dialog's entity is kept so the next query and the next dialog start
                         // from the same conditions.
                         _SeniorQueryEntity = seniorForm.Entity;
-                        BingToGrd();
+                        BindToGrid();
                     }
                 }
             } catch (Exception ex) {
@@ -98,20 +98,20 @@ namespace O.Menu.Manage.StockPortfolios {
         #endregion
 
         private void btnRefresh_Click(object sender, EventArgs e) {
-            BingToGrd();
+            BindToGrid();
         }
 
         public void RefreshView() {
-            BingToGrd();
+            BindToGrid();
         }
 
-        private void BingToGrd() {
+        private void BindToGrid() {
             // Refresh, the advanced query and RefreshView all rerun the query with the current
             // conditions; results come back through QueryComplete.
             _pre.QueryInfo(_SeniorQueryEntity);
         }
 
-        protected void ReOpeationLog() {
+        protected void ReloadDetail() {
             CapitalCostDetailEntity entity = gvlist.GetFocusedRow() as CapitalCostDetailEntity;
             if (entity == null) {
                 // With no focused record, the detail grid is cleared so it never shows details of
@@ -124,7 +124,7 @@ namespace O.Menu.Manage.StockPortfolios {
         }
 
         private void gvlist_FocusedRowChanged(object sender, FocusedRowChangedEventArgs e) {
-            ReOpeationLog();
+            ReloadDetail();
         }
 
         public void FailHandle(Exception ex) {
@@ -177,7 +177,7 @@ namespace O.Menu.Manage.StockPortfolios {
             gv.RefreshDataSource();
             // Focus may now sit on another row or on none, so the detail grid is reloaded to match
             // it.
-            ReOpeationLog();
+            ReloadDetail();
         }
 
         public void QueryExtComplete(List<ExtFinancingEntity> newlist) {
@@ -403,7 +403,7 @@ namespace O.Menu.Manage.StockPortfolios {
             this.Controls.Add(this.splitContainer);
             this.Name = "StockPortfoliosPanel";
             this.Size = new System.Drawing.Size(608, 409);
-            this.Load += new System.EventHandler(this.StockPortfoliosPanel_Load);
+            this.Load += new System.EventHandler(this.CapitalCostDetailPanel_Load);
             this.splitContainer.Panel1.ResumeLayout(false);
             this.splitContainer.Panel2.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.splitContainer)).EndInit();

@@ -11,13 +11,13 @@ namespace O.Menu.Manage.StockPortfolios
     public class CapitalCostDetailPresenter : ICapitalCostDetailPresenter
     {
         private ICapitalCostDetailPanel _view;
-        private DataService _dateService;
+        private DataService _dataService;
         private AsyncManager _async;
 
         public CapitalCostDetailPresenter(ICapitalCostDetailPanel view)
         {
             _view = view;
-            _dateService = new DataService();
+            _dataService = new DataService();
             // Background failures are routed to the panel's FailHandle.
             _async = new AsyncManager(_view.FailHandle);
         }
@@ -37,7 +37,7 @@ namespace O.Menu.Manage.StockPortfolios
         /// </summary>
         private void QueryInfoInner(AsyncContext context, SeniorQueryEntity entity)
         {
-            List<CapitalCostDetailEntity> result = _dateService.QueryCapitalCostDetailInfo(entity);
+            List<CapitalCostDetailEntity> result = _dataService.QueryCapitalCostDetailInfo(entity);
             _async.CallView<List<CapitalCostDetailEntity>>(_view.QueryComplete, result);
         }
         /// <summary>
@@ -57,7 +57,7 @@ namespace O.Menu.Manage.StockPortfolios
         }
         private void QueryExtInfoInner(AsyncContext context, CapitalCostDetailEntity entity)
         {
-            List<ExtFinancingEntity> result = _dateService.QueryExtInfo(entity);
+            List<ExtFinancingEntity> result = _dataService.QueryExtInfo(entity);
             _async.CallView<List<ExtFinancingEntity>>(_view.QueryExtComplete, result);
         }
     }

@@ -67,7 +67,7 @@ namespace O.Menu.Manage.StockPortfolios
             // merges show up through RefreshDataSource.
             gv.DataSource = _list;
             gc.DataSource = _hislist;
-            BingToGrd();
+            BindToGrid();
             // Team info is loaded once per Load and passed to the add, modify and query dialogs.
             // Later changes to teams are not seen until the panel reloads.
             _teamInfo = _pre.QueryTeamInfo();
@@ -111,7 +111,7 @@ namespace O.Menu.Manage.StockPortfolios
                         StockPortfoliosEntity Entity = new StockPortfoliosEntity();
                         Entity = dialog.Entity;
                         _pre.AddInfo(Entity);
-                        BingToGrd();
+                        BindToGrid();
                         OMsgBoxUtility.ShowSuccess(FindForm(), "添加成功");
                     }            
                 }
@@ -147,7 +147,7 @@ namespace O.Menu.Manage.StockPortfolios
                         // only changes when the refresh merges the server result.
                         item = dialog.Entity;
                         _pre.ModifyInfo(item);
-                        BingToGrd();
+                        BindToGrid();
                         OMsgBoxUtility.ShowSuccess(FindForm(), "修改成功。");
                     }
                 }
@@ -170,7 +170,7 @@ namespace O.Menu.Manage.StockPortfolios
                         // The dialog's entity becomes the filter used by every later refresh, not
                         // just this one.
                         _SeniorQueryEntity = dialog.Entity;
-                        BingToGrd();
+                        BindToGrid();
                     }
                 }
             }
@@ -182,12 +182,12 @@ namespace O.Menu.Manage.StockPortfolios
         }
         private void btnRefresh_Click(object sender, EventArgs e)
         {
-            BingToGrd();
+            BindToGrid();
 
         }
         public void RefreshView()
         {
-            BingToGrd();
+            BindToGrid();
         }
 
 
@@ -195,15 +195,15 @@ namespace O.Menu.Manage.StockPortfolios
         /// Every refresh path goes through here and reuses the current advanced-query filter. The
         /// presenter reports back through QueryComplete rather than returning a list.
         /// </summary>
-        private void BingToGrd()
+        private void BindToGrid()
         {
             _pre.QueryInfo(_SeniorQueryEntity);
         }
 
-        protected void ReOpeationLog()
+        protected void ReloadDetail()
         {
-            StockPortfoliosEntity onePoi = gvlist.GetFocusedRow() as StockPortfoliosEntity;
-            if (onePoi == null)
+            StockPortfoliosEntity entity = gvlist.GetFocusedRow() as StockPortfoliosEntity;
+            if (entity == null)
             {
                 // When no row is focused, the history grid is emptied locally without calling the
                 // presenter.
@@ -211,12 +211,12 @@ namespace O.Menu.Manage.StockPortfolios
                 gc.RefreshDataSource();
                 return;
             }
-            _pre.QueryHisInfo(onePoi.id);
+            _pre.QueryHisInfo(entity.id);
         }
 
         private void gvlist_FocusedRowChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs e)
         {
-            ReOpeationLog();
+            ReloadDetail();
 
         }
 
@@ -239,7 +239,7 @@ namespace O.Menu.Manage.StockPortfolios
                 try
                 {
                     _pre.DelInfo(item.id);
-                    BingToGrd();
+                    BindToGrid();
                     OMsgBoxUtility.ShowSuccess(FindForm(), "删除成功。");
                 }
                 catch (Exception ex)
@@ -271,7 +271,7 @@ namespace O.Menu.Manage.StockPortfolios
                     {
                         item = dialog.Entity;
                         _pre.adjustAllCapitalCost(item);
-                        BingToGrd();
+                        BindToGrid();
                         OMsgBoxUtility.ShowSuccess(FindForm(), "修改成功。");
                     }
                 }
@@ -353,7 +353,7 @@ namespace O.Menu.Manage.StockPortfolios
             gv.RefreshDataSource();
             // The history pane is reloaded after every list refresh, because the focused row may
             // have been removed or changed by the merge.
-            ReOpeationLog();
+            ReloadDetail();
 
         }
         public void QueryHisComplete(List<StockPortfoliosHisEntity> newlist)

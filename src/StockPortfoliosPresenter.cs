@@ -12,13 +12,13 @@ namespace O.Menu.Manage.StockPortfolios
     public class StockPortfoliosPresenter : IStockPortfoliosPresenter
     {
         private IStockPortfoliosPanel _view;
-        private DataService _dateService;
+        private DataService _dataService;
         private AsyncManager _async;
 
         public StockPortfoliosPresenter(IStockPortfoliosPanel view)
         {
             _view = view;
-            _dateService = new DataService();
+            _dataService = new DataService();
             _async = new AsyncManager(_view.FailHandle);
         }
         public void QueryInfo(SeniorQueryEntity entity)
@@ -34,26 +34,26 @@ namespace O.Menu.Manage.StockPortfolios
         }
         private void QueryInfoInner(AsyncContext context, SeniorQueryEntity entity)
         {
-            List<StockPortfoliosEntity> result = _dateService.QueryInfo(entity);
+            List<StockPortfoliosEntity> result = _dataService.QueryInfo(entity);
             _async.CallView<List<StockPortfoliosEntity>>(_view.QueryComplete, result);
         }
         public void AddInfo(StockPortfoliosEntity entity)
         {
             // Synchronous; the view must requery itself to see the change.
-            _dateService.AddInfo(entity);
+            _dataService.AddInfo(entity);
         }
         public void ModifyInfo(StockPortfoliosEntity entity)
         {
-            _dateService.ModifyInfo(entity);
+            _dataService.ModifyInfo(entity);
         }
         public void DelInfo(int id)
         {
-            _dateService.DelInfo(id);
+            _dataService.DelInfo(id);
         }
         public void adjustAllCapitalCost(StockPortfoliosEntity entity)
         {
             // Synchronous like the other edits, so a slow call blocks the caller.
-            _dateService.AdjustAllCapitalCost(entity);
+            _dataService.AdjustAllCapitalCost(entity);
         }
         /// <summary>
         /// 查询投资团队基础数据
@@ -61,7 +61,7 @@ namespace O.Menu.Manage.StockPortfolios
         public List<InvestmentTeamEntity> QueryTeamInfo()
         {
             // Synchronous, returning the list directly instead of through a view callback.
-            return _dateService.QueryTeamInfo();
+            return _dataService.QueryTeamInfo();
         }
         /// <summary>
         /// 查询重点项目历史数据
@@ -79,7 +79,7 @@ namespace O.Menu.Manage.StockPortfolios
         }
         private void QueryHisInfoInner(AsyncContext context, int id)
         {
-            List<StockPortfoliosHisEntity> result = _dateService.QueryHisInfo(id);
+            List<StockPortfoliosHisEntity> result = _dataService.QueryHisInfo(id);
             _async.CallView<List<StockPortfoliosHisEntity>>(_view.QueryHisComplete, result);
         }
     }

@@ -60,7 +60,7 @@ namespace O.Menu.Manage.StockPortfolios
             this.devTabStockPortfolios.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[] {
             this.tabStockPortfolios,
             this.tabCapitalCostDetail});
-            this.devTabStockPortfolios.SelectedPageChanged += new DevExpress.XtraTab.TabPageChangedEventHandler(this.devTabPreContract_SelectedPageChanged);
+            this.devTabStockPortfolios.SelectedPageChanged += new DevExpress.XtraTab.TabPageChangedEventHandler(this.devTabStockPortfolios_SelectedPageChanged);
             // 
             // StockPortfoliosView
             // 

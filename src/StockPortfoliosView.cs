@@ -46,7 +46,7 @@ namespace O.Menu.Manage.StockPortfolios
         /// Each tab's panel is built the first time that tab is selected and kept afterwards. A
         /// null field means the tab has not been opened yet.
         /// </summary>
-        private void devTabPreContract_SelectedPageChanged(object sender, TabPageChangedEventArgs e)
+        private void devTabStockPortfolios_SelectedPageChanged(object sender, TabPageChangedEventArgs e)
         {
             if (devTabStockPortfolios.SelectedTabPage == tabStockPortfolios)
             {
