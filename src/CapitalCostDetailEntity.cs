@@ -53,8 +53,7 @@ namespace O.Menu.Manage.StockPortfolios
                 // The name is looked up in the client cache on every read by the grid, using
                 // ReportCode and MarketNo together. Both must be set before the row is shown, or
                 // the lookup runs with the default "" code and market 0.
-                String str = GContext.Get<BizCommon.Cache.IClientCacheReader>().Stock.GetPK(this.ReportCode, MarketNo, false).StockName;
-                return str;
+                return GContext.Get<BizCommon.Cache.IClientCacheReader>().Stock.GetPK(this.ReportCode, MarketNo, false).StockName;
             }
         }
         
@@ -306,8 +305,7 @@ namespace O.Menu.Manage.StockPortfolios
             get {
                 // The lookup works as in the capital-cost entity and needs ReportCode and MarketNo
                 // set before display.
-                String str = GContext.Get<BizCommon.Cache.IClientCacheReader>().Stock.GetPK(this.ReportCode, MarketNo, false).StockName;
-                return str;
+                return GContext.Get<BizCommon.Cache.IClientCacheReader>().Stock.GetPK(this.ReportCode, MarketNo, false).StockName;
             }
         }
         

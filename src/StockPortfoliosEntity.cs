@@ -43,8 +43,7 @@ namespace O.Menu.Manage.StockPortfolios
             // Looked up from the client stock cache on every read, keyed by ReportCode and
             // MarketNo, so the name follows the cache rather than a stored value.
             get{
-               string StockName = GContext.Get<IClientCacheReader>().Stock.GetPK(ReportCode, MarketNo, false).StockName;
-                return StockName;
+               return GContext.Get<IClientCacheReader>().Stock.GetPK(ReportCode, MarketNo, false).StockName;
             }
         }
 

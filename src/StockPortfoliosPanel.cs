@@ -108,9 +108,7 @@ namespace O.Menu.Manage.StockPortfolios
                     dialog.TeamEntity = _teamInfo;
                     if (dialog.ShowDialog(FindForm()) == DialogResult.OK)
                     {
-                        StockPortfoliosEntity Entity = new StockPortfoliosEntity();
-                        Entity = dialog.Entity;
-                        _pre.AddInfo(Entity);
+                        _pre.AddInfo(dialog.Entity);
                         BindToGrid();
                         OMsgBoxUtility.ShowSuccess(FindForm(), "添加成功");
                     }            
