@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
-using System.Runtime.CompilerServices;
 using btFy13pd5uf4WC4h18;
 using HSUCF.Controls;
 using O.BizCommon.Cache;
@@ -24,7 +23,6 @@ namespace O.Menu.Manage.StockPortfolios
         #region Properties
         public StockPortfoliosEntity Entity
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return _entity;
@@ -34,7 +32,6 @@ namespace O.Menu.Manage.StockPortfolios
         #endregion
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public AllCapitalCostDialog(StockPortfoliosEntity entity)
         {
             InitializeComponent();
@@ -42,7 +39,6 @@ namespace O.Menu.Manage.StockPortfolios
             _entity = entity;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnLoad(EventArgs e)
         {
             this.cmbPortfoliosType.Clear();
@@ -72,7 +68,6 @@ namespace O.Menu.Manage.StockPortfolios
             base.OnLoad(e);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void RMBTip(OLabelNumericUpDown txt, O.BizControl.BaseControl.OLabel lbl)
         {
             // At 10000 or more the tip shows a separated money figure with two decimals, such as
@@ -95,7 +90,6 @@ namespace O.Menu.Manage.StockPortfolios
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void txtAllCapitalCost_ValueChanged(object sender, EventArgs e)
         {
             // Keeps the figure beside the input in step with each change, including the value set
@@ -103,7 +97,6 @@ namespace O.Menu.Manage.StockPortfolios
             RMBTip(this.txtAllCapitalCost,this.lblAllCapitalCost);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void txtAllCapitalCost_HSValidating(object sender, HSValidatingEventArgs e)
         {
             // A zero amount fails validation; btnOK validates its group, so the dialog cannot be
@@ -115,7 +108,6 @@ namespace O.Menu.Manage.StockPortfolios
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnOK_Click(object sender, EventArgs e)
         {
             // Runs only on OK; the entity passed in is changed in place, so the caller sees the
@@ -129,7 +121,6 @@ namespace O.Menu.Manage.StockPortfolios
         /// 清理所有正在使用的资源。
         /// </summary>
         /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -145,7 +136,6 @@ namespace O.Menu.Manage.StockPortfolios
         /// 设计器支持所需的方法 - 不要
         /// 使用代码编辑器修改此方法的内容。
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(AllCapitalCostDialog));
